@@ -76,7 +76,7 @@ namespace EF_crud2
             contexto = new NorthwindEntities();
 
             //executar a consulta para pegar o primeiro empregado (objeto) cujo Id = 1
-            var empregado = contexto.Employees.First(emp => emp.EmployeeID == 1);
+            var empregado = contexto.Employees.FirstOrDefault(emp => emp.EmployeeID == 1);
 
             //alterar os dados do empregado encontrado
             if (empregado != null)
@@ -92,11 +92,11 @@ namespace EF_crud2
 
             //mostrar na tela os objetos alterados
             lstDados.Items.Add("Objetos alterados : " + cont);
-            // These lines run even when the save block is skipped, and they read the in-memory
-            // values, which may differ from the database if saving failed.
-            lstDados.Items.Add("City = " + empregado.City);
-            lstDados.Items.Add("Country = " + empregado.Country);
-            lstDados.Items.Add("Notes = " + empregado.Notes);
+            // These lines run even when the save block is skipped (empty when no employee is found), and
+            // they read the in-memory values, which may differ from the database if saving failed.
+            lstDados.Items.Add("City = " + empregado?.City);
+            lstDados.Items.Add("Country = " + empregado?.Country);
+            lstDados.Items.Add("Notes = " + empregado?.Notes);
 
 
         }
@@ -142,7 +142,9 @@ namespace EF_crud2
             contexto = new NorthwindEntities();
 
             //pesquisa da Categoria cujo nome seja igual a Software...
-            var categoria = contexto.Categories.First(c => c.CategoryName == "Software");
+            var categoria = contexto.Categories.FirstOrDefault(c => c.CategoryName == "Software");
+            if (categoria == null)
+                return;
 
             // Only marks the category for deletion; nothing reaches the database until
             // SaveChanges, where related products can make the delete fail.

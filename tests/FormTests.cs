@@ -109,6 +109,7 @@ namespace EF_crud2.Tests
         {
             Sql("INSERT INTO \"Categories\" (\"CategoryName\") VALUES ('Software'), ('Outra')");
             Click("btnExcluir");
+            Click("btnExcluir");
             Assert.Equal("Outra", Sql("SELECT string_agg(\"CategoryName\", '|') FROM \"Categories\""));
             Assert.Equal("Outra", Cells("gdvDados", "CategoryName"));
         }
